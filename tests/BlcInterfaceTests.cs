@@ -37,27 +37,18 @@ public class BlcInterfaceTests
     }
 
     [Theory]
-    [InlineData( BORDER, 0x01 )]
-    [InlineData( WINDOW_LABEL, 0x02 )]
-    [InlineData( SOURCE_LABEL, 0x04 )]
-    [InlineData( OSD, 0x10 )]
-    public void LabelAndBorderSwitchesSendTheirBitOnPushAndRelease( uint input, int bit )
+    [InlineData( BORDER, 0x01, 0 )]
+    [InlineData( WINDOW_LABEL, 0x02, 0 )]
+    [InlineData( SOURCE_LABEL, 0x04, 0 )]
+    [InlineData( OSD, 0x10, 0 )]
+    [InlineData( CUSTOM_WINDOWTXT, 0, 0x08 )]
+    [InlineData( CUSTOM_SOURCETXT, 0, 0x80 )]
+    public void SwitchesSendTheirBitOnPushAndRelease( uint input, int labelBit, int positionBit )
     {
         module.SetDigitalInput( ENABLE, true );
         module.SetDigitalInput( input, true );
         module.SetDigitalInput( input, false );
-        Assert.Equal( new[] { Command( 0, 0, 0 ), Command( 0, bit, 0 ), Command( 0, 0, 0 ) }, sends );
-    }
-
-    [Theory]
-    [InlineData( CUSTOM_WINDOWTXT, 0x08 )]
-    [InlineData( CUSTOM_SOURCETXT, 0x80 )]
-    public void CustomTextSwitchesSendTheirBitOnPushAndRelease( uint input, int bit )
-    {
-        module.SetDigitalInput( ENABLE, true );
-        module.SetDigitalInput( input, true );
-        module.SetDigitalInput( input, false );
-        Assert.Equal( new[] { Command( 0, 0, 0 ), Command( 0, 0, bit ), Command( 0, 0, 0 ) }, sends );
+        Assert.Equal( new[] { Command( 0, 0, 0 ), Command( 0, labelBit, positionBit ), Command( 0, 0, 0 ) }, sends );
     }
 
     [Fact]
