@@ -65,7 +65,7 @@ namespace UserModule_HDM2_SPLITPRO_T4K___BLC_INTERFACE
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (WIN < 0))  ) ) 
                     { 
                     __context__.SourceCodeLine = 92;
-                    WIN = (ushort) ( 0 ) ; 
+                    WIN = 0 ; 
                     } 
                 
                 __context__.SourceCodeLine = 93;
@@ -84,7 +84,7 @@ namespace UserModule_HDM2_SPLITPRO_T4K___BLC_INTERFACE
                 // The command is exactly three characters in this order: window index, label byte,
                 // position byte. Each value is passed through Chr, so each one is meant to fit in
                 // a single byte.
-                MakeString ( BORDER_LABEL_CONTROL_FB , "{0}{1}{2}", Functions.Chr( (int) ( WIN ) ) , Functions.Chr( (int) ( TEMP_LABEL ) ) , Functions.Chr( (int) ( TEMP_POSITION ) ) ) ; 
+                MakeString ( BORDER_LABEL_CONTROL_FB , "{0}{1}{2}", Functions.Chr( WIN ) , Functions.Chr( TEMP_LABEL ) , Functions.Chr( TEMP_POSITION ) ) ; 
                 } 
             
             
