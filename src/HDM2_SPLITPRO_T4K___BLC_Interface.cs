@@ -354,7 +354,7 @@ object SOURCE_POSITION_OnChange_14 ( Object __EventInfo__ )
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 172;
         // A value of 8 or more sends nothing. The input still holds that value, though, and the
-        // next send triggered by another input will pack it into line 64 as it stands.
+        // next send triggered by another input will pack it into the position byte as it stands.
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (SOURCE_POSITION  .UshortValue < 8))  ) ) 
             { 
             __context__.SourceCodeLine = 173;
